@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds a single Name string.
+/// </summary>
+public class MyClass_{
+	public string Name;
+}
