@@ -12,7 +12,7 @@ public class TimeCount : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
     _time_Count = 180;
-    _time_min = 0;
+    _time_min = _time_Count / 60;
     _time_sec = 0;
 	}
 	
@@ -47,6 +47,7 @@ public class TimeCount : MonoBehaviour {
     {
       _time_Count = 0;
       Hiscore._score = Player._score;
+      if (Hiscore._score > Hiscore._hiscore) Hiscore._hiscore = Hiscore._score;
 
       if(Char_select._type == 0)
       {

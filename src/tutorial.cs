@@ -82,6 +82,7 @@ public class tutorial : MonoBehaviour
           case "E":
             m_EndFlag = 1;
             CP++;
+            Player._sinkou = 1;
             break;
 
           case "C":
@@ -143,10 +144,6 @@ public class tutorial : MonoBehaviour
             break;
         }
       }
-    }
-    else
-    {
-      Player._sinkou = 1;
     }
 
   }
