@@ -71,7 +71,7 @@ public static class Program {
 		}
 	}
 
-	/// <summary>Prints the scene, its buttons, labels, sprites, animators, the fade, the moving objects, the game's counters and the new log lines.</summary>
+	/// <summary>Prints the scene, its buttons, labels, sprites, animators, the moving objects, the aim and lock marks, the bullets, the fade, the game's counters and the new log lines.</summary>
 	static void Show() {
 		Console.WriteLine("== " + Application.loadedLevelName);
 		if (Engine.buttons.Count > 0) Console.WriteLine("buttons: " + string.Join(" ", Engine.buttons.Select(b => "[" + b + "]")));
@@ -83,8 +83,11 @@ public static class Program {
 			var anim = go.GetComponent<Animator>();
 			if (anim && (anim.state != null || anim.integers.Count > 0))
 				Console.WriteLine("animator " + go.name + ":" + (anim.state == null ? "" : " state " + anim.state) + string.Concat(anim.integers.Select(p => " " + p.Key + "=" + p.Value)));
-			if (new[] { "Player", "Kakitubata", "MainCamera", "Enemy" }.Contains(go.tag)) Console.WriteLine(go.tag + " " + go.name + " " + go.transform.position);
+			if (new[] { "Player", "Kakitubata", "MainCamera", "Enemy" }.Contains(go.tag))
+				Console.WriteLine(go.tag + " " + go.name + " " + go.transform.position + " facing " + go.transform.TransformDirection(Vector3.forward));
+			if (go.name == "Target" || go.name == "LockMark(Clone)") Console.WriteLine(go.name + " " + go.transform.position);
 		}
+		Console.WriteLine("bullets: " + Engine.objects.Count(o => o.tag == "Player_Bullet") + " Player_Bullet, " + Engine.objects.Count(o => o.tag == "Enemy_Bullet") + " Enemy_Bullet");
 		if (CameraFade.current) Console.WriteLine("fade: " + CameraFade.current.color + " " + CameraFade.current.alpha.ToString("F2", CultureInfo.InvariantCulture));
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "type {0}  sinkou {1}  score {2}  time {3:F2}  hiscore {4}",
 			Char_select._type, Player._sinkou, Player._score, TimeCount._time_Count, Hiscore._hiscore));
@@ -92,5 +95,6 @@ public static class Program {
 		_logShown = Engine.log.Count;
 		foreach (var group in fresh.GroupBy(l => l))
 			Console.WriteLine("log: " + group.Key + (group.Count() > 1 ? " (x" + group.Count() + ")" : ""));
+		if (Engine.quit) Console.WriteLine("Application.Quit: the program ends");
 	}
 }
