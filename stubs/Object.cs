@@ -102,7 +102,7 @@ namespace UnityEngine {
 
 		public Transform transform { get { return gameObject.transform; } }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		/// <summary>The GameObject's AudioSource, as Unity 4's shortcut property.</summary>
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
