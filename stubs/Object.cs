@@ -83,7 +83,7 @@ namespace UnityEngine {
 			c.OnCloned();
 		}
 
-		/// <summary>The object leaves the scene at the end of the frame.</summary>
+		/// <summary>The GameObject leaves the scene at the end of the frame.</summary>
 		public static void Destroy(Object obj) {
 			if ((object)obj != null) Engine._toDestroy.Add(obj);
 		}
@@ -98,7 +98,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		internal bool _awoken, _started;
 
-		internal override bool IsDestroyed { get { return _destroyed || gameObject.IsDestroyed; } }
+		internal override bool IsDestroyed { get { return gameObject.IsDestroyed; } }
 
 		public Transform transform { get { return gameObject.transform; } }
 
@@ -145,7 +145,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() where T : Component {
-			foreach (Component c in _components) if (c is T t && !c._destroyed) return t;
+			foreach (Component c in _components) if (c is T t) return t;
 			return null;
 		}
 
