@@ -59,6 +59,7 @@ namespace UnityEngine {
 				if (c is Transform) continue;
 				Component copy = c.Copy();
 				copy.gameObject = go;
+				copy._awoken = copy._started = false;
 				go._components.Add(copy);
 				map[c] = copy;
 				made.Add(copy);
