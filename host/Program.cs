@@ -47,15 +47,17 @@ public static class Program {
 			Engine.Frame();
 			return null;
 		case "press":
-		case "hold":
-		case "release":
 		case "key":
 			if (words.Length != 2) return words[0] + " takes one name";
 			if (words[0] == "press") Engine.Press(arg);
+			else Engine.Key(arg);
+			Engine.Frame();
+			return null;
+		case "hold":
+		case "release":
+			if (words.Length != 2) return words[0] + " takes one name";
 			if (words[0] == "hold") Engine.Hold(arg);
-			if (words[0] == "release") Engine.Release(arg);
-			if (words[0] == "key") Engine.Key(arg);
-			if (words[0] == "press" || words[0] == "key") Engine.Frame();
+			else Engine.Release(arg);
 			return null;
 		case "axis":
 			if (words.Length != 3 || !float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out x)) return "axis takes a name and a value";

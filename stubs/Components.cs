@@ -57,7 +57,7 @@ namespace UnityEngine {
 		}
 
 		internal void Step() {
-			foreach (var name in new List<string>(_defaults.Keys)) {
+			foreach (string name in _defaults.Keys) {
 				int since;
 				_since.TryGetValue(name, out since);
 				_since[name] = since = GetInteger(name) == _defaults[name] ? 0 : since + 1;
