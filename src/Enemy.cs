@@ -364,7 +364,7 @@ public class Enemy : MonoBehaviour {
 				}
 				
 				//移動速度で掛け合わせて返す
-				_Speed = _Speed * _speed;
+				_Speed = _Speed * _speed * _time;
 				//段差程度のジャンプ移動
 				_Speed = _Speed + new Vector3(0,_jumppower,0);
 			
@@ -624,7 +624,9 @@ public class Enemy : MonoBehaviour {
 				Instantiate(_hit_0,transform.position,transform.rotation);
 			}
 			//倒されたら爆発エフェクトだす
-			else{
+			// Only the bullet that takes the last HP: a second one in the same step finds the enemy
+			// already down.
+			else if(_hp + _Scripts._damege > 0){
 				audio.PlayOneShot(_sound_1);
 				Instantiate(_bakuhatu,transform.position,transform.rotation);
 				GameObject _hyouji = (GameObject)Instantiate(_point,transform.position,transform.rotation);
