@@ -14,7 +14,7 @@ public class Endhing : MonoBehaviour {
 	int m_Cursor_X; 
 	public static int ret;
 	UILabel label;
-	static Dictionary<string, int> ax;
+	static Dictionary<string, int> dictionary;
 	string moji = string.Empty;
 	public static bool message = true;
 	// メッセージ
