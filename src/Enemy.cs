@@ -143,12 +143,12 @@ public class Enemy : MonoBehaviour {
 	/// </summary>
 	int Routine_00(){
 		//自分自身の座標取得
-		Vector3 _playerpos = this.transform.position;
+		Vector3 _mypos = this.transform.position;
 		//相手の座標取得
 		Vector3 _targetpos = player.transform.position;
 		
 		//相手と自分の距離を取得
-		float _distance = Vector3.Distance(_playerpos,_targetpos);
+		float _distance = Vector3.Distance(_mypos,_targetpos);
 		
 		//特定の距離より離れたら削除する
 		if(_distance > 100){
@@ -225,11 +225,11 @@ public class Enemy : MonoBehaviour {
 		int _time = 1;
 		
 		//自分自身の座標取得
-		Vector3 _playerpos = this.transform.position;
+		Vector3 _mypos = this.transform.position;
 		//相手の座標取得
 		Vector3 _targetpos = player.transform.position;
 		//相手と自分の距離を取得
-		float _distance = Vector3.Distance(_playerpos,_targetpos);
+		float _distance = Vector3.Distance(_mypos,_targetpos);
 		
 		//特定の距離より離れたら削除する
 		if(_distance > 100){
@@ -381,12 +381,12 @@ public class Enemy : MonoBehaviour {
 		int _num;
 
 		//自分自身の座標取得
-		Vector3 _playerpos = this.transform.position;
+		Vector3 _mypos = this.transform.position;
 		//相手の座標取得
 		Vector3 _targetpos = player.transform.position;
 		
 		//相手と自分の距離を取得
-		float _distance = Vector3.Distance(_playerpos,_targetpos);
+		float _distance = Vector3.Distance(_mypos,_targetpos);
 		
 		//特定の距離より離れたら削除する
 		if(_distance > 100){
@@ -498,12 +498,12 @@ public class Enemy : MonoBehaviour {
 		int _num;
 
 		//自分自身の座標取得
-		Vector3 _playerpos = this.transform.position;
+		Vector3 _mypos = this.transform.position;
 		//相手の座標取得
 		Vector3 _targetpos = player.transform.position;
 		
 		//相手と自分の距離を取得
-		float _distance = Vector3.Distance(_playerpos,_targetpos);
+		float _distance = Vector3.Distance(_mypos,_targetpos);
 		
 		//特定の距離より離れたら削除する
 		if(_distance > 100){
