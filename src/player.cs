@@ -158,9 +158,7 @@ public class Player : MonoBehaviour
       reload--;
     }
 
-    Vector3 ka = _kakitubata.transform.position;
-
-    transform.position = ka;
+    transform.position = _kakitubata.transform.position;
   }
 
   void Shot()
